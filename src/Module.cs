@@ -885,4 +885,351 @@ internal partial class Module {
         byte result = (byte)((byte)(*(int*)b == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0);
         return result != 0;
     }
+
+    public static unsafe sbyte* fly(int node) {
+        return (sbyte*)((nint)node + 73);
+    }
+    public static unsafe sbyte* fly(std.im._Node* node) {
+        return fly((int)node);
+    }
+    public static unsafe int* fma(int node) {
+        return (int*)((nint)node + 4);
+    }
+    public static unsafe int* fmb(int node) {
+        return (int*)((nint)node + 8);
+    }
+    public static unsafe int* fmb(std.im._Node* node) {
+        return fmb((int)node);
+    }
+    public static unsafe int fmg(int node) {
+        while (*fly(*(int*)node) == 0) {
+            node = *(int*)node;
+        }
+        return node;
+    }
+    public static unsafe sbyte* fiw(int node) {
+        return (sbyte*)((nint)node + 17);
+    }
+    public static unsafe sbyte* fiw(std.el._Node* node) {
+        return fiw((int)node);
+    }
+    public static unsafe int* fht(int node) {
+        return (int*)node;
+    }
+    public static unsafe int* fht(std.el._Node* node) {
+        return fht((int)node);
+    }
+    public static unsafe int* fhu(int node) {
+        return (int*)((nint)node + 4);
+    }
+    public static unsafe int* fhv(int node) {
+        return (int*)((nint)node + 8);
+    }
+    public static unsafe int* fhv(std.el._Node* node) {
+        return fhv((int)node);
+    }
+    public static unsafe int fiz(int node) {
+        while (*fiw(*fhv(node)) == 0) {
+            node = *fhv(node);
+        }
+        return node;
+    }
+    public static unsafe int fja(int node) {
+        while (*fiw(*fht(node)) == 0) {
+            node = *fht(node);
+        }
+        return node;
+    }
+    public static unsafe std.ff* ftk(int node) {
+        return (std.ff*)((nint)node + 12);
+    }
+    public static unsafe void eay(std.el._Node* b) {
+        dhg((ATL.at*)((nint)b + 12));
+    }
+    public static unsafe sbyte* ghd(int node) {
+        return (sbyte*)((nint)node + 17);
+    }
+    public static unsafe sbyte* ghd(std.lb._Node* node) {
+        return ghd((int)node);
+    }
+    public static unsafe int* ghe(int node) {
+        return (int*)((nint)node + 4);
+    }
+    public static unsafe int* ghf(int node) {
+        return (int*)((nint)node + 8);
+    }
+    public static unsafe int* ghf(std.lb._Node* node) {
+        return ghf((int)node);
+    }
+    public static unsafe int ghg(int node) {
+        while (*ghd(*(int*)node) == 0) {
+            node = *(int*)node;
+        }
+        return node;
+    }
+    public static unsafe void fng(std.io._Node* b) {
+        duu(b);
+    }
+    public static unsafe void duu(std.io._Node* b) {
+        dhg((ATL.at*)((nint)b + 12));
+    }
+    public static unsafe void dyu(std.ka._Node* b) {
+        dhg((ATL.at*)((nint)b + 12));
+    }
+    public static unsafe void eor(std.aa._Node* b) {
+        dhg((ATL.at*)((nint)b + 12));
+    }
+    public static unsafe void eot(std.eg._Node* b) {
+        dhg((ATL.at*)((nint)b + 12));
+    }
+    public static unsafe void fke(std.eo._Node* b) {
+        dwr(b);
+    }
+    public static unsafe void fsf(std.ka._Node* b) {
+        dyu(b);
+    }
+    public static unsafe void ffp(JavaPath* b) {
+        dhg((ATL.at*)b);
+    }
+    /// <summary>
+    /// The name (a wide string, 8 inline chars) and the return type (16 inline chars) free only
+    /// the buffers they took from the heap.
+    /// </summary>
+    public static unsafe void fni(CMethodInfo* b) {
+        if (*(uint*)((nint)b + 24) >= 8u) {
+            delete((void*)*(int*)((nint)b + 4));
+        }
+        if (*(uint*)((nint)b + 52) >= 16u) {
+            delete((void*)*(int*)((nint)b + 32));
+        }
+    }
+    public static unsafe void dua(std.il* b) {
+        int head = *(int*)((nint)b + 4);
+        duk(b, (std.io._Node*)*(int*)((nint)head + 4));
+        delete((void*)head);
+    }
+    public static unsafe void dwd(std.du* b) {
+        int head = *(int*)((nint)b + 4);
+        dwb(b, (std.eo._Node*)*(int*)((nint)head + 4));
+        delete((void*)head);
+    }
+    public static unsafe void dxy(std.jw* b) {
+        int head = *(int*)((nint)b + 4);
+        dyn(b, (std.ka._Node*)*(int*)((nint)head + 4));
+        delete((void*)head);
+    }
+    /// <summary>
+    /// Frees a subtree of nodes that hold a CString, as duk does for its nodes.
+    /// </summary>
+    public static unsafe void EraseStringNodes(std.z._Node* _Rootnode) {
+        std.z._Node* node = _Rootnode;
+        while (*(sbyte*)((nint)node + 17) == 0) {
+            EraseStringNodes((std.z._Node*)*(int*)((nint)node + 8));
+            node = (std.z._Node*)*(int*)node;
+            DestroyNode(_Rootnode);
+            delete((void*)_Rootnode);
+            _Rootnode = node;
+        }
+    }
+    public static unsafe void eer(std.op* b) {
+        int head = *(int*)((nint)b + 4);
+        EraseStringNodes((std.z._Node*)*(int*)((nint)head + 4));
+        *(int*)head = head;
+        *(int*)((nint)head + 4) = head;
+        *(int*)((nint)head + 8) = head;
+        *(int*)((nint)b + 8) = 0;
+    }
+    public static unsafe void hbd(std.lk* b) {
+        delete((void*)*(int*)((nint)b + 4));
+    }
+    public static unsafe void efs(std.e* b) {
+        eer((std.op*)b);
+        hbd((std.lk*)b);
+    }
+    public static unsafe void efu(std.ea* b) {
+        eer((std.op*)b);
+        hbd((std.lk*)b);
+    }
+    public static unsafe void ega(std.eb* b) {
+        eer((std.op*)b);
+        hbd((std.lk*)b);
+    }
+    public static unsafe void efo(std.q* b) {
+        eer((std.op*)b);
+        hbd((std.lk*)b);
+    }
+    /// <summary>
+    /// Steps an iterator to the next node, as duj does, for nodes whose nil flag is at isnil.
+    /// </summary>
+    public static unsafe void NextNode(int* iterator, nint isnil) {
+        int node = *iterator;
+        if (*(sbyte*)((nint)node + isnil) != 0) {
+        } else if (*(sbyte*)(*(int*)((nint)node + 8) + isnil) == 0) {
+            node = *(int*)((nint)node + 8);
+            while (*(sbyte*)(*(int*)node + isnil) == 0) {
+                node = *(int*)node;
+            }
+            *iterator = node;
+        } else {
+            int parent;
+            while (true) {
+                parent = *(int*)((nint)node + 4);
+                if (*(sbyte*)((nint)parent + isnil) != 0 || node != *(int*)((nint)parent + 8)) {
+                    break;
+                }
+                node = parent;
+            }
+            *iterator = parent;
+        }
+    }
+    public static unsafe void dgr(std.e.const_iterator* b) {
+        NextNode((int*)b, 17);
+    }
+    public static unsafe void dti(std.ea.const_iterator* b) {
+        NextNode((int*)b, 17);
+    }
+    public static unsafe void dwn(std.du.const_iterator* b) {
+        NextNode((int*)b, 121);
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe std.e.iterator* ewx(std.e.iterator* b, int _Pnode) {
+        *(int*)b = _Pnode;
+        return b;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe std.eb.iterator* exf(std.eb.iterator* b, int _Pnode) {
+        *(int*)b = _Pnode;
+        return b;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe std.du.iterator* fip(std.du.iterator* b, int _Pnode) {
+        *(int*)b = _Pnode;
+        return b;
+    }
+    /// <summary>
+    /// The chars follow a 16-byte header: string manager, nDataLength, nAllocLength and nRefs.
+    /// The old data is released only after the copy, so the source may be the string itself.
+    /// </summary>
+    public static unsafe void dzo(ATL.at* b, sbyte* pszSrc, int nLength) {
+        int block = (int)@new((uint)(16 + nLength + 1));
+        *(int*)((nint)block + 4) = nLength;
+        *(int*)((nint)block + 8) = nLength;
+        *(int*)((nint)block + 12) = 1;
+        memcpy((void*)((nint)block + 16), pszSrc, (uint)nLength);
+        dhg(b);
+        *(int*)b = block + 16;
+    }
+    public static unsafe void dhg(ATL.at* b) {
+        int data = *(int*)b;
+        if (data != 0) {
+            *(int*)((nint)data - 4) = *(int*)((nint)data - 4) - 1;
+            if (*(int*)((nint)data - 4) <= 0) {
+                delete((void*)((nint)data - 16));
+            }
+        }
+    }
+    public static unsafe sbyte* hkw(std.j* b, uint _Off) {
+        nint chars = *(uint*)((nint)b + 24) >= 16u ? *(int*)((nint)b + 4) : (nint)b + 4;
+        return (sbyte*)(chars + _Off);
+    }
+    /// <summary>
+    /// A text longer than the capacity (15 inline chars) moves to a new heap buffer.
+    /// </summary>
+    public static unsafe std.j* eqw(std.j* b, sbyte* _Ptr) {
+        uint length = strlen(_Ptr);
+        uint capacity = *(uint*)((nint)b + 24);
+        if (length > (capacity < 16u ? 15u : capacity)) {
+            if (capacity >= 16u) {
+                delete((void*)*(int*)((nint)b + 4));
+            }
+            *(int*)((nint)b + 4) = (int)@new(length + 1u);
+            *(uint*)((nint)b + 24) = length < 16u ? 16u : length;
+        }
+        memcpy(hkw(b, 0u), _Ptr, length + 1u);
+        *(uint*)((nint)b + 20) = length;
+        return b;
+    }
+    public static unsafe ushort* gpf(std.ku* b) {
+        return *(uint*)((nint)b + 24) >= 8u ? (ushort*)*(int*)((nint)b + 4) : (ushort*)((nint)b + 4);
+    }
+    /// <summary>
+    /// Releases a _bstr_t's Data_t: the BSTR @0, the char copy @4, the reference count @8.
+    /// </summary>
+    public static unsafe void dof(int b) {
+        *(int*)((nint)b + 8) = *(int*)((nint)b + 8) - 1;
+        if (*(int*)((nint)b + 8) == 0) {
+            SysFreeString((ushort*)*(int*)b);
+            epy((void*)*(int*)((nint)b + 4));
+            delete((void*)b);
+        }
+    }
+    /// <summary>
+    /// Only VT_DISPATCH (9) and VT_UNKNOWN (13) hold an object; a null one gives E_NOINTERFACE,
+    /// any other type DISP_E_TYPEMISMATCH. The pointer stays null on every failure.
+    /// </summary>
+    public static unsafe int efp(dx* b, _variant_t* varSrc) {
+        *(int*)b = 0;
+        short vt = *(short*)varSrc;
+        if (vt != 9 && vt != 13) {
+            return -2147352571;
+        }
+        int unknown = *(int*)((nint)varSrc + 8);
+        if (unknown == 0) {
+            return -2147467262;
+        }
+        return QueryInterface(unknown, (int*)b);
+    }
+    public static unsafe int efg(ATL.oq* b, tagSAFEARRAY* psaSrc) {
+        if (psaSrc == null) {
+            return -2147024809;
+        }
+        efh(b);
+        return SafeArrayCopy(psaSrc, (int*)b);
+    }
+    public static unsafe int efh(ATL.oq* b) {
+        int hr = 0;
+        if (*(int*)b != 0) {
+            hr = SafeArrayDestroy((tagSAFEARRAY*)*(int*)b);
+            *(int*)b = 0;
+        }
+        return hr;
+    }
+    public static unsafe ATL.CComVariant* eff(ATL.oq* b, int nIndex) {
+        int psa = *(int*)b;
+        int element = *(int*)((nint)psa + 12) + (nIndex - *(int*)((nint)psa + 20)) * 16;
+        return (ATL.CComVariant*)element;
+    }
+    /// <summary>
+    /// ASTRefCount assignment: the new Ref (@0 the AST, @4 the count) counts up first; the old one
+    /// counts down and, at 0, is freed with its AST.
+    /// </summary>
+    public static unsafe antlr.ao* gax(antlr.ao* b, antlr.ao* other) {
+        int reference = *(int*)other;
+        if (reference != 0) {
+            *(int*)((nint)reference + 4) = *(int*)((nint)reference + 4) + 1;
+        }
+        int old = *(int*)b;
+        if (old != 0) {
+            *(int*)((nint)old + 4) = *(int*)((nint)old + 4) - 1;
+            if (*(int*)((nint)old + 4) == 0) {
+                delete((void*)*(int*)old);
+                delete((void*)old);
+            }
+        }
+        *(int*)b = reference;
+        return b;
+    }
+    /// <summary>
+    /// The WM_USER+3 handler for what ebg posts: wParam is the tree item, lParam the member view.
+    /// </summary>
+    public static unsafe int eah(CLocalFiltersDlg* b, uint wParam, int lParam) {
+        dzw(b, (CMemberView*)lParam, (_TREEITEM*)wParam);
+        return 0;
+    }
+    public static unsafe bool fsl(CMethodInfo* b) {
+        return *(byte*)((nint)b + 56) != 0;
+    }
+    public static unsafe bool gld(CMethodInfo* b) {
+        return *(byte*)((nint)b + 57) != 0;
+    }
 }

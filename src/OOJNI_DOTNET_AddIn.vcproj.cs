@@ -3,48 +3,36 @@ internal partial class Module {
     /// Binds to the native C++ delete operator; the pointer must come from the native heap, not
     /// from managed memory.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern unsafe void delete(void* pointer);
+    public static unsafe partial void delete(void* pointer);
 
     /// <summary>
     /// MFC routine that subclasses the dialog control with the given resource ID into the CWnd
     /// stored at the given address.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern unsafe void DDX_Control(CDataExchange* pDX, int nIDC, CWnd* control);
+    public static unsafe partial void DDX_Control(CDataExchange* pDX, int nIDC, CWnd* control);
 
     /// <summary>
     /// Returns the length in UTF-16 code units, not counting the terminating null.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern unsafe int lstrlenW(ushort* text);
+    public static unsafe partial int lstrlenW(ushort* text);
 
     /// <summary>
     /// Win32 conversion from UTF-16 to a multibyte code page; a return of zero means the conversion
     /// failed.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern unsafe int WideCharToMultiByte(uint codePage, uint flags, ushort* wideText, int wideLength, sbyte* multiByteText, int multiByteLength, sbyte* defaultChar, int* usedDefaultChar);
+    public static unsafe partial int WideCharToMultiByte(uint codePage, uint flags, ushort* wideText, int wideLength, sbyte* multiByteText, int multiByteLength, sbyte* defaultChar, int* usedDefaultChar);
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern unsafe void* malloc(uint size);
+    public static unsafe partial void* malloc(uint size);
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern unsafe std.e.iterator* PostIncrement(std.e.iterator* self, std.e.iterator* result, int unused);
+    public static unsafe std.e.iterator* PostIncrement(std.e.iterator* self, std.e.iterator* result, int unused) {
+        *result = *self;
+        Increment(self);
+        return result;
+    }
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern unsafe void DDX_Check(CDataExchange* pDX, int nIDC, int* value);
+    public static unsafe partial void DDX_Check(CDataExchange* pDX, int nIDC, int* value);
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern unsafe void DDX_Text(CDataExchange* pDX, int nIDC, ATL.m* value);
+    public static unsafe partial void DDX_Text(CDataExchange* pDX, int nIDC, ATL.m* value);
 
     /// <summary>
     /// Converts a UTF-16 string into a multibyte buffer whose pointer is kept in the first field of

@@ -26,6 +26,10 @@ namespace OOJNI_NET_AddIn {
         unsafe private antlr.ao * m_astClassTree;
         private ProjectKind projectKind;
 
+        unsafe public NetJavaClassProxy() {
+            m_astClassTree = (antlr.ao*)Module.@new(4u);
+        }
+
         /// <summary>
         /// Encodes str as UTF-8 into a temporary null-terminated native buffer. It passes that
         /// buffer to result, then releases the temporary.
@@ -107,12 +111,30 @@ namespace OOJNI_NET_AddIn {
             return InvokeSetField(fi, null);
         }
 
+        /// <summary>
+        /// Builds JNIEnvHelper.SetField(name, value); a null value stands for the property setter's
+        /// value.
+        /// </summary>
+        unsafe private System.CodeDom.CodeMethodInvokeExpression InvokeSetField(CFieldInfo * fi, System.CodeDom.CodeExpression value) {
+            return new System.CodeDom.CodeMethodInvokeExpression(new System.CodeDom.CodeMethodReferenceExpression(new System.CodeDom.CodeTypeReferenceExpression("ObjectOrientedJNI.JNIEnvHelper"), "SetField"), new System.CodeDom.CodePrimitiveExpression(WCharsToString((std.ku*)fi)), value ?? new System.CodeDom.CodePropertySetValueReferenceExpression());
+        }
+
         private void GenStandardCode() {
 
         }
 
         private void InitMethodParameterDeclarations(System.CodeDom.CodeMemberMethod memberMethod, System.Collections.ArrayList _params) {
             InitMethodParameterDeclarations(memberMethod, _params, null);
+        }
+
+        /// <summary>
+        /// Declares one parameter per ParameterType, named from names, or p0, p1... when it is null.
+        /// </summary>
+        private void InitMethodParameterDeclarations(System.CodeDom.CodeMemberMethod memberMethod, System.Collections.ArrayList _params, System.Collections.ArrayList names) {
+            for (int i = 0; i < _params.Count; i++) {
+                string name = names == null ? "p" + i : (string)names[i];
+                memberMethod.Parameters.Add(new System.CodeDom.CodeParameterDeclarationExpression(((ParameterType)_params[i]).type, name));
+            }
         }
 
         /// <summary>
@@ -147,6 +169,31 @@ namespace OOJNI_NET_AddIn {
             else {
                 cmmReturn = GenVirtualMethod(mi);
             }
+            return cmmReturn;
+        }
+
+        unsafe private System.CodeDom.CodeMemberMethod GenVirtualMethod(CMethodInfo * mi) {
+            return GenMethod(mi, System.CodeDom.MemberAttributes.Public);
+        }
+
+        unsafe private System.CodeDom.CodeMemberMethod GenStaticMethod(CMethodInfo * mi) {
+            return GenMethod(mi, System.CodeDom.MemberAttributes.Public | System.CodeDom.MemberAttributes.Static);
+        }
+
+        unsafe private System.CodeDom.CodeMemberMethod GenNonvirtualMethod(CMethodInfo * mi) {
+            return GenMethod(mi, System.CodeDom.MemberAttributes.Public | System.CodeDom.MemberAttributes.Final);
+        }
+
+        /// <summary>
+        /// A method named as mi, returning its JNI return type, whose body checks for a Java
+        /// exception.
+        /// </summary>
+        unsafe private System.CodeDom.CodeMemberMethod GenMethod(CMethodInfo * mi, System.CodeDom.MemberAttributes attributes) {
+            System.CodeDom.CodeMemberMethod cmmReturn = new System.CodeDom.CodeMemberMethod();
+            cmmReturn.Name = WCharsToString((std.ku*)mi);
+            cmmReturn.ReturnType = jniType((std.j*)((nint)mi + 28));
+            cmmReturn.Attributes = attributes;
+            cmmReturn.Statements.Add(GenCheckError(projectKind));
             return cmmReturn;
         }
 

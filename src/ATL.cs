@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+
+namespace ATL {
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct at { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct m { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct oq { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    internal struct CComVariant { }
+    [StructLayout(LayoutKind.Sequential, Size = 136)]
+    internal struct ps { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct pt { }
+}

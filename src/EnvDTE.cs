@@ -1,0 +1,5 @@
+namespace EnvDTE {
+    internal struct Project { }
+    internal struct ProjectItems { }
+    internal struct _DTE { }
+}

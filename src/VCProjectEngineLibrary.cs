@@ -1,0 +1,3 @@
+namespace VCProjectEngineLibrary {
+    internal struct IVCCollection { }
+}
