@@ -502,12 +502,13 @@ internal partial class Module {
             *(int*)b = fiz(*(int*)fht(*(int*)b));
         } else {
             std.el._Node* parent;
+            int node = *(int*)b;
             while (true) {
-                parent = (std.el._Node*)*(int*)fhu(*(int*)b);
-                if (*fiw(parent) != 0 || *(int*)b != *(int*)fht(parent)) {
+                parent = (std.el._Node*)*(int*)fhu(node);
+                if (*fiw(parent) != 0 || node != *(int*)fht(parent)) {
                     break;
                 }
-                *(int*)b = (int)parent;
+                node = (int)parent;
             }
             // When the climb reached the head, the iterator is left where it was rather than moved
             // onto the head.

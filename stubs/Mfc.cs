@@ -7,6 +7,7 @@ using System.Text;
 
 internal partial class Module {
     static readonly Dictionary<int, nint> windowObjects = new Dictionary<int, nint>();
+    internal static int defaultCalls;
 
     static unsafe int DialogItem(CDataExchange* pDX, int nIDC) {
         int control = ChildWindow(*(int*)(*(int*)((nint)pDX + 4) + 28), nIDC);
@@ -115,6 +116,7 @@ internal partial class Module {
     }
 
     public static unsafe int fcw(CWnd* b) {
+        defaultCalls++;
         return 0;
     }
 

@@ -5,13 +5,148 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public unsafe class ComWrapperTests {
+    static ushort* Bstr(string text) {
+        fixed (char* chars = text) {
+            return Module.SysAllocString((ushort*)chars);
+        }
+    }
+
     [Fact]
     public void VariantFromLongKeepsTheTypeAndRejectsOthers() {
         _variant_t* variant = (_variant_t*)Module.@new(16u);
         Module.dqx(variant, 5, 11);
         Assert.Equal(11, *(short*)variant);
         Assert.Equal(-1, *(short*)((nint)variant + 8));
-        Exception error = Assert.ThrowsAny<Exception>(() => Module.dqx(variant, 5, 8));
-        Assert.Equal(unchecked((int)0x80070057), error.HResult);
+        Module.dqx(variant, 0, 11);
+        Assert.Equal(0, *(short*)((nint)variant + 8));
+        foreach (ushort vt in new ushort[] { 3, 10 }) {
+            Module.dqx(variant, 42, vt);
+            Assert.Equal(vt, *(ushort*)variant);
+            Assert.Equal(42, *(int*)((nint)variant + 8));
+        }
+        Assert.Equal(unchecked((int)0x80070057), Assert.ThrowsAny<Exception>(() => Module.dqx(variant, 5, 8)).HResult);
+    }
+
+    [Fact]
+    public void VariantFromVariantCopiesOrAttachesAndRejectsBadTypes() {
+        tagVARIANT* source = (tagVARIANT*)Module.@new(16u);
+        *(short*)source = 8;
+        int bstr = (int)Bstr("abc");
+        *(int*)((nint)source + 8) = bstr;
+        _variant_t* copy = (_variant_t*)Module.@new(16u);
+        Module.dqx(copy, source, true);
+        int copied = *(int*)((nint)copy + 8);
+        Assert.Equal(8, *(short*)copy);
+        Assert.NotEqual(bstr, copied);
+        Assert.Equal("abc", new string((char*)copied));
+        Assert.Equal(8, *(short*)source);
+        Assert.Equal(bstr, *(int*)((nint)source + 8));
+
+        _variant_t* attached = (_variant_t*)Module.@new(16u);
+        Module.dqx(attached, source, false);
+        Assert.Equal(8, *(short*)attached);
+        Assert.Equal(bstr, *(int*)((nint)attached + 8));
+        Assert.Equal(0, *(short*)source);
+
+        *(short*)source = 15;
+        Assert.Equal(unchecked((int)0x80020008), Assert.ThrowsAny<Exception>(() => Module.dqx(copy, source, true)).HResult);
+    }
+
+    [Fact]
+    public void BstrAssignmentReleasesTheOldDataAndCopiesByByteLength() {
+        _bstr_t* alone = (_bstr_t*)Module.@new(4u);
+        Module.doj(alone, Bstr("abc"));
+        int data = *(int*)alone;
+        Assert.Equal(1, *(int*)(data + 8));
+        Assert.Equal("abc", new string((char*)*(int*)data));
+        Module.dwt(alone, Bstr("xyz"));
+        Assert.False(Module.IsLive((void*)data));
+        Assert.Equal("xyz", new string((char*)**(int**)alone));
+
+        _bstr_t* shared = (_bstr_t*)Module.@new(4u);
+        Module.doj(shared, Bstr("abc"));
+        int sharedData = *(int*)shared;
+        *(int*)(sharedData + 8) = 2;
+        Module.dwt(shared, Bstr("xyz"));
+        Assert.True(Module.IsLive((void*)sharedData));
+        Assert.Equal(1, *(int*)(sharedData + 8));
+        Assert.Equal("xyz", new string((char*)**(int**)shared));
+
+        ushort* embedded;
+        fixed (char* chars = "a\0bc") {
+            embedded = Module.SysAllocStringByteLen((sbyte*)chars, 8u);
+        }
+        _bstr_t.Data_t* holder = (_bstr_t.Data_t*)Module.@new(12u);
+        Module.dwu(holder, embedded, true);
+        ushort* copy = (ushort*)*(int*)holder;
+        Assert.NotEqual((nint)embedded, (nint)copy);
+        Assert.Equal(8u, Module.SysStringByteLen(copy));
+        Assert.Equal('c', (char)copy[3]);
+        Module.dwu(holder, embedded, false);
+        Assert.Equal((int)embedded, *(int*)holder);
+    }
+
+    [Fact]
+    public void SmartPointersRejectNonNullArgumentsAndEmptyDereference() {
+        int* held = (int*)Module.@new(12u);
+        held[0] = held[1] = held[2] = 7;
+        dv* collection = Module.edd((dv*)held);
+        dx* project = Module.edg((dx*)(held + 1), 0);
+        dz* items = Module.edp((dz*)(held + 2));
+        dy* dte = (dy*)Module.@new(4u);
+        Assert.Equal(0, *(int*)collection + *(int*)project + *(int*)items);
+        Assert.True(Module.edk(project, 0));
+        Assert.False(Module.edl(project, 0));
+        Assert.False(Module.edo(dte, 0));
+        foreach (Action call in new Action[] {
+            () => Module.edf(collection), () => Module.edj(project), () => Module.edn(dte), () => Module.edr(items),
+            () => Module.edg(project, 1), () => Module.edk(project, 1), () => Module.edl(project, 1),
+            () => Module.edo(dte, 1), () => Module.edp(items, 1) }) {
+            Assert.Equal(unchecked((int)0x80004003), Assert.ThrowsAny<Exception>(call).HResult);
+        }
+    }
+
+    [Fact]
+    public void SmartPointerFromVariantTakesOnlyDispatch() {
+        _variant_t* variant = (_variant_t*)Module.@new(16u);
+        int unknown = (int)Module.@new(4u);
+        *(short*)variant = 9;
+        *(int*)((nint)variant + 8) = unknown;
+        dx* project = (dx*)Module.@new(4u);
+        Module.edh(project, variant);
+        Assert.Equal(unknown, (int)Module.edj(project));
+        *(int*)((nint)variant + 8) = 0;
+        Module.edh(project, variant);
+        Assert.True(Module.edk(project, 0));
+        *(short*)variant = 3;
+        Assert.Equal(unchecked((int)0x80020005), Assert.ThrowsAny<Exception>(() => Module.edh(project, variant)).HResult);
+    }
+
+    [Fact]
+    public void SafeArrayCopyGivesElementsByLowerBoundAndFreesOnlyTheCopy() {
+        int* source = (int*)Module.@new(24u);
+        int elements = (int)Module.@new(48u);
+        int two = (int)Bstr("two");
+        *(short*)(elements + 16) = 8;
+        *(int*)(elements + 24) = two;
+        source[0] = 1;
+        source[1] = 16;
+        source[3] = elements;
+        source[4] = 3;
+        source[5] = 1;
+        ATL.oq* array = (ATL.oq*)Module.@new(4u);
+        Module.ecw(array, (tagSAFEARRAY*)source);
+        int copy = *(int*)array;
+        int element = (int)Module.ecy(array, 2);
+        Assert.Equal(8, *(short*)element);
+        Assert.NotEqual(two, *(int*)(element + 8));
+        Assert.Equal("two", new string((char*)*(int*)(element + 8)));
+        int copiedTwo = *(int*)(element + 8);
+        Module.ecx(array);
+        Assert.False(Module.IsLive((void*)copy));
+        Assert.False(Module.IsLive((void*)(copiedTwo - 4)));
+        Assert.True(Module.IsLive((void*)(two - 4)));
+        Assert.Equal(8, *(short*)(elements + 16));
+        Assert.Equal(unchecked((int)0x80070057), Assert.ThrowsAny<Exception>(() => Module.ecw(array, null)).HResult);
     }
 }
