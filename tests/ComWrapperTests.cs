@@ -15,14 +15,12 @@ public unsafe class ComWrapperTests {
     public void VariantFromLongKeepsTheTypeAndRejectsOthers() {
         _variant_t* variant = (_variant_t*)Module.@new(16u);
         Module.dqx(variant, 5, 11);
-        Assert.Equal(11, *(short*)variant);
-        Assert.Equal(-1, *(short*)((nint)variant + 8));
+        Assert.Equal((11, -1), (*(short*)variant, *(short*)((nint)variant + 8)));
         Module.dqx(variant, 0, 11);
         Assert.Equal(0, *(short*)((nint)variant + 8));
         foreach (ushort vt in new ushort[] { 3, 10 }) {
             Module.dqx(variant, 42, vt);
-            Assert.Equal(vt, *(ushort*)variant);
-            Assert.Equal(42, *(int*)((nint)variant + 8));
+            Assert.Equal((vt, 42), (*(ushort*)variant, *(int*)((nint)variant + 8)));
         }
         Assert.Equal(unchecked((int)0x80070057), Assert.ThrowsAny<Exception>(() => Module.dqx(variant, 5, 8)).HResult);
     }
@@ -36,17 +34,12 @@ public unsafe class ComWrapperTests {
         _variant_t* copy = (_variant_t*)Module.@new(16u);
         Module.dqx(copy, source, true);
         int copied = *(int*)((nint)copy + 8);
-        Assert.Equal(8, *(short*)copy);
         Assert.NotEqual(bstr, copied);
-        Assert.Equal("abc", new string((char*)copied));
-        Assert.Equal(8, *(short*)source);
-        Assert.Equal(bstr, *(int*)((nint)source + 8));
+        Assert.Equal((8, "abc", 8, bstr), (*(short*)copy, new string((char*)copied), *(short*)source, *(int*)((nint)source + 8)));
 
         _variant_t* attached = (_variant_t*)Module.@new(16u);
         Module.dqx(attached, source, false);
-        Assert.Equal(8, *(short*)attached);
-        Assert.Equal(bstr, *(int*)((nint)attached + 8));
-        Assert.Equal(0, *(short*)source);
+        Assert.Equal((8, bstr, 0), (*(short*)attached, *(int*)((nint)attached + 8), *(short*)source));
 
         *(short*)source = 15;
         Assert.Equal(unchecked((int)0x80020008), Assert.ThrowsAny<Exception>(() => Module.dqx(copy, source, true)).HResult);
@@ -57,20 +50,16 @@ public unsafe class ComWrapperTests {
         _bstr_t* alone = (_bstr_t*)Module.@new(4u);
         Module.doj(alone, Bstr("abc"));
         int data = *(int*)alone;
-        Assert.Equal(1, *(int*)(data + 8));
-        Assert.Equal("abc", new string((char*)*(int*)data));
+        Assert.Equal((1, "abc"), (*(int*)(data + 8), new string((char*)*(int*)data)));
         Module.dwt(alone, Bstr("xyz"));
-        Assert.False(Module.IsLive((void*)data));
-        Assert.Equal("xyz", new string((char*)**(int**)alone));
+        Assert.Equal((false, "xyz"), (Module.IsLive((void*)data), new string((char*)**(int**)alone)));
 
         _bstr_t* shared = (_bstr_t*)Module.@new(4u);
         Module.doj(shared, Bstr("abc"));
         int sharedData = *(int*)shared;
         *(int*)(sharedData + 8) = 2;
         Module.dwt(shared, Bstr("xyz"));
-        Assert.True(Module.IsLive((void*)sharedData));
-        Assert.Equal(1, *(int*)(sharedData + 8));
-        Assert.Equal("xyz", new string((char*)**(int**)shared));
+        Assert.Equal((true, 1, "xyz"), (Module.IsLive((void*)sharedData), *(int*)(sharedData + 8), new string((char*)**(int**)shared)));
 
         ushort* embedded;
         fixed (char* chars = "a\0bc") {
@@ -80,8 +69,7 @@ public unsafe class ComWrapperTests {
         Module.dwu(holder, embedded, true);
         ushort* copy = (ushort*)*(int*)holder;
         Assert.NotEqual((nint)embedded, (nint)copy);
-        Assert.Equal(8u, Module.SysStringByteLen(copy));
-        Assert.Equal('c', (char)copy[3]);
+        Assert.Equal((8u, 'c'), (Module.SysStringByteLen(copy), (char)copy[3]));
         Module.dwu(holder, embedded, false);
         Assert.Equal((int)embedded, *(int*)holder);
     }
@@ -95,9 +83,7 @@ public unsafe class ComWrapperTests {
         dz* items = Module.edp((dz*)(held + 2));
         dy* dte = (dy*)Module.@new(4u);
         Assert.Equal(0, *(int*)collection + *(int*)project + *(int*)items);
-        Assert.True(Module.edk(project, 0));
-        Assert.False(Module.edl(project, 0));
-        Assert.False(Module.edo(dte, 0));
+        Assert.Equal((true, false, false), (Module.edk(project, 0), Module.edl(project, 0), Module.edo(dte, 0)));
         foreach (Action call in new Action[] {
             () => Module.edf(collection), () => Module.edj(project), () => Module.edn(dte), () => Module.edr(items),
             () => Module.edg(project, 1), () => Module.edk(project, 1), () => Module.edl(project, 1),
@@ -138,15 +124,11 @@ public unsafe class ComWrapperTests {
         Module.ecw(array, (tagSAFEARRAY*)source);
         int copy = *(int*)array;
         int element = (int)Module.ecy(array, 2);
-        Assert.Equal(8, *(short*)element);
-        Assert.NotEqual(two, *(int*)(element + 8));
-        Assert.Equal("two", new string((char*)*(int*)(element + 8)));
         int copiedTwo = *(int*)(element + 8);
+        Assert.NotEqual(two, copiedTwo);
+        Assert.Equal((8, "two"), (*(short*)element, new string((char*)copiedTwo)));
         Module.ecx(array);
-        Assert.False(Module.IsLive((void*)copy));
-        Assert.False(Module.IsLive((void*)(copiedTwo - 4)));
-        Assert.True(Module.IsLive((void*)(two - 4)));
-        Assert.Equal(8, *(short*)(elements + 16));
+        Assert.Equal((false, false, true, 8), (Module.IsLive((void*)copy), Module.IsLive((void*)(copiedTwo - 4)), Module.IsLive((void*)(two - 4)), (int)*(short*)(elements + 16)));
         Assert.Equal(unchecked((int)0x80070057), Assert.ThrowsAny<Exception>(() => Module.ecw(array, null)).HResult);
     }
 }
