@@ -239,12 +239,9 @@ internal partial class Module {
     }
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe _bstr_t* dwt(_bstr_t* b, ushort* s) {
-        // The old shared data is released and the handle cleared before the new data is built. If
-        // allocation then throws, the object is left empty and holds no stale pointer.
-        if (*(int*)b != 0) {
-            dof(*(int*)b);
-            *(int*)b = 0;
-        }
+        // The old shared data is released only after the new data is built, so s may point into
+        // it. If allocation throws, the object keeps its old data.
+        int oldData = *(int*)b;
         _bstr_t.Data_t* newData = (_bstr_t.Data_t*)@new(12u);
         bool succeeded = false;
         _bstr_t.Data_t* initialized, assigned;
@@ -272,6 +269,9 @@ internal partial class Module {
             }
         }
         *(int*)b = (int)assigned;
+        if (oldData != 0) {
+            dof(oldData);
+        }
         // A failed 12-byte allocation leaves the handle null, and that is reported as out of
         // memory.
         if (*(int*)b == 0) {

@@ -1,6 +1,7 @@
 // Stand-in for the C runtime (msvcr80): operator new and delete (scalar and array), malloc,
 // memcpy, strlen and _mbscmp. The module keeps pointers in 4 bytes, so every block comes from one
-// arena mapped below 2 GiB; blocks are zeroed and never reused, and the live ones are known.
+// arena mapped below 2 GiB; blocks are zeroed and never reused, the live ones are known, and a
+// freed block is filled with 0xDD, so a read after free shows.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -8,7 +9,7 @@ using System.Runtime.InteropServices;
 internal partial class Module {
     const int ArenaSize = 0x10000000;
     static nint arenaNext, arenaEnd;
-    static readonly HashSet<nint> liveBlocks = new HashSet<nint>();
+    static readonly Dictionary<nint, uint> liveBlocks = new Dictionary<nint, uint>();
 
     [DllImport("libc")]
     static extern nint mmap(nint address, nuint length, int protection, int flags, int fd, nint offset);
@@ -27,7 +28,7 @@ internal partial class Module {
                 throw new OutOfMemoryException();
             }
             arenaNext += ((nint)size + 16) & ~15;
-            liveBlocks.Add(block);
+            liveBlocks.Add(block, size);
             return (void*)block;
         }
     }
@@ -42,9 +43,13 @@ internal partial class Module {
 
     public static unsafe partial void delete(void* pointer) {
         lock (liveBlocks) {
-            if (pointer != null && !liveBlocks.Remove((nint)pointer)) {
+            if (pointer == null) {
+                return;
+            }
+            if (!liveBlocks.Remove((nint)pointer, out uint size)) {
                 throw new InvalidOperationException("The block is not live in the heap.");
             }
+            new Span<byte>(pointer, (int)size).Fill(0xDD);
         }
     }
 
@@ -57,7 +62,7 @@ internal partial class Module {
     /// </summary>
     internal static unsafe bool IsLive(void* block) {
         lock (liveBlocks) {
-            return liveBlocks.Contains((nint)block);
+            return liveBlocks.ContainsKey((nint)block);
         }
     }
 

@@ -53,6 +53,8 @@ public unsafe class ComWrapperTests {
         Assert.Equal((1, "abc"), (*(int*)(data + 8), new string((char*)*(int*)data)));
         Module.dwt(alone, Bstr("xyz"));
         Assert.Equal((false, "xyz"), (Module.IsLive((void*)data), new string((char*)**(int**)alone)));
+        Module.dwt(alone, (ushort*)**(int**)alone);
+        Assert.Equal("xyz", new string((char*)**(int**)alone));
 
         _bstr_t* shared = (_bstr_t*)Module.@new(4u);
         Module.doj(shared, Bstr("abc"));
