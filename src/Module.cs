@@ -63,8 +63,7 @@ internal partial class Module {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public static unsafe bool dtz(std.ih.const_iterator* b, std.ih.const_iterator* _Right) {
         // This returns inequality: true when the two iterators hold different node pointers.
-        byte result = (byte)((byte)(*(int*)b == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0);
-        return result != 0;
+        return *(int*)b != *(int*)_Right;
     }
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe std.ih.iterator* dub(std.ih.iterator* b, std.im._Node* _Pnode) {
@@ -79,8 +78,7 @@ internal partial class Module {
     [System.Runtime.CompilerServices.SpecialName]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public static unsafe bool duc(std.ih.const_iterator* b, std.ih.const_iterator* _Right) {
-        byte result = (byte)(*(int*)b == *(int*)_Right ? 1 : 0);
-        return result != 0;
+        return *(int*)b == *(int*)_Right;
     }
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe std.ik* dug(std.ik* b, std.ik* __unnamed000) {
@@ -176,8 +174,7 @@ internal partial class Module {
     [System.Runtime.CompilerServices.SpecialName]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public static unsafe bool dwa(std.du.const_iterator* b, std.du.const_iterator* _Right) {
-        byte result = (byte)((byte)(*(int*)b == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0);
-        return result != 0;
+        return *(int*)b != *(int*)_Right;
     }
     public static unsafe void dwb(std.du* b, std.eo._Node* _Rootnode) {
         std.eo._Node* node = _Rootnode;
@@ -457,8 +454,7 @@ internal partial class Module {
     [System.Runtime.CompilerServices.SpecialName]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public static unsafe bool eam(std.dr.const_iterator* b, std.dr.const_iterator* _Right) {
-        byte result = (byte)(*(int*)b == *(int*)_Right ? 1 : 0);
-        return result != 0;
+        return *(int*)b == *(int*)_Right;
     }
     public static unsafe std.el._Node* ean(std.dr.const_iterator* b) {
         int node = *(int*)b;
@@ -487,8 +483,7 @@ internal partial class Module {
     [System.Runtime.CompilerServices.SpecialName]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public static unsafe bool eas(std.dr.const_iterator* b, std.dr.const_iterator* _Right) {
-        byte result = (byte)((byte)(*(int*)b == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0);
-        return result != 0;
+        return *(int*)b != *(int*)_Right;
     }
     /// <summary>
     /// This steps back. From the head it jumps to the node fhv gives. From a node with a real left
@@ -585,8 +580,7 @@ internal partial class Module {
     [System.Runtime.CompilerServices.SpecialName]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public static unsafe bool ebk(std.k.const_iterator* b, std.k.const_iterator* _Right) {
-        byte result = (byte)((byte)(*(int*)b == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0);
-        return result != 0;
+        return *(int*)b != *(int*)_Right;
     }
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe std.kx.iterator* ebl(std.kx.iterator* b, std.lb._Node* _Pnode) {
@@ -696,22 +690,12 @@ internal partial class Module {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public static unsafe bool ect(ATL.m* str1, ATL.m* str2) {
         // _mbscmp compares by multibyte character, so the result follows the current code page.
-        int right = *(int*)str2;
-        byte result = (byte)(_mbscmp(*(int*)str1, right) == 0 ? 1 : 0);
-        return result != 0;
+        return _mbscmp(*(int*)str1, *(int*)str2) == 0;
     }
     [System.Runtime.CompilerServices.SpecialName]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public static unsafe bool ecu(ATL.m* str1, ATL.m* str2) {
-        int right = *(int*)str2;
-        int differs;
-        if (_mbscmp(*(int*)str1, right) == 0) {
-            differs = 0;
-        } else {
-            differs = 1;
-        }
-        byte result = (byte)differs;
-        return result != 0;
+        return _mbscmp(*(int*)str1, *(int*)str2) != 0;
     }
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe ATL.oq* ecw(ATL.oq* b, tagSAFEARRAY* psaSrc) {
@@ -788,8 +772,7 @@ internal partial class Module {
         if (@null != 0) {
             _com_issue_error(-2147467261);
         }
-        byte result = (byte)(*(int*)b == 0 ? 1 : 0);
-        return result != 0;
+        return *(int*)b == 0;
     }
     [System.Runtime.CompilerServices.SpecialName]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -797,8 +780,7 @@ internal partial class Module {
         if (@null != 0) {
             _com_issue_error(-2147467261);
         }
-        byte result = (byte)((byte)(*(int*)b == 0 ? 1 : 0) == 0 ? 1 : 0);
-        return result != 0;
+        return *(int*)b != 0;
     }
     public static unsafe EnvDTE._DTE* edn(dy* b) {
         if (*(int*)b == 0) {
@@ -813,8 +795,7 @@ internal partial class Module {
         if (@null != 0) {
             _com_issue_error(-2147467261);
         }
-        byte result = (byte)((byte)(*(int*)b == 0 ? 1 : 0) == 0 ? 1 : 0);
-        return result != 0;
+        return *(int*)b != 0;
     }
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe dz* edp(dz* b) {
@@ -883,8 +864,7 @@ internal partial class Module {
     [System.Runtime.CompilerServices.SpecialName]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public static unsafe bool eep(std.ea.const_iterator* b, std.ea.const_iterator* _Right) {
-        byte result = (byte)((byte)(*(int*)b == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0);
-        return result != 0;
+        return *(int*)b != *(int*)_Right;
     }
 
     public static unsafe sbyte* fly(int node) {

@@ -98,9 +98,7 @@ internal partial class Module {
     public static unsafe bool NotEqual(std.e.const_iterator* self,
                                        std.e.const_iterator* _Right) {
         // Two iterators are unequal when their first int-sized fields differ.
-        byte notEqual = (byte)(((*((int*)self)) == ((*((int*)_Right)))) ? (1) : (0)) ==
-                 0 ? (byte)1 : (byte)0;
-        return notEqual != 0;
+        return *((int*)self) != *((int*)_Right);
     }
 
     public static unsafe std.ea.iterator* Increment(std.ea.iterator* self) {
@@ -230,9 +228,7 @@ internal partial class Module {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public static unsafe bool NotEqual(std.af.const_iterator* self,
                                        std.af.const_iterator* _Right) {
-        byte notEqual = (byte)(((*((uint**)self)) == ((*((uint**)_Right)))) ? (1) : (0)) ==
-                 0 ? (byte)1 : (byte)0;
-        return notEqual != 0;
+        return *((uint**)self) != *((uint**)_Right);
     }
 
     /// <summary>
@@ -248,9 +244,7 @@ internal partial class Module {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public static unsafe bool NotEqual(std.ag.const_iterator* self,
                                        std.ag.const_iterator* _Right) {
-        byte notEqual = (byte)(((*((byte**)self)) == ((*((byte**)_Right)))) ? (1) : (0)) ==
-                 0 ? (byte)1 : (byte)0;
-        return notEqual != 0;
+        return *((byte**)self) != *((byte**)_Right);
     }
 
     /// <summary>
