@@ -723,11 +723,11 @@ internal partial class Module {
         efo(b);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe dv* edd(dv* b) {
+    public static unsafe IVCCollectionPtr* edd(IVCCollectionPtr* b) {
         *(int*)b = 0;
         return b;
     }
-    public static unsafe VCProjectEngineLibrary.IVCCollection* edf(dv* b) {
+    public static unsafe VCProjectEngineLibrary.IVCCollection* edf(IVCCollectionPtr* b) {
         // An empty smart pointer is never handed out. Dereferencing it raises E_POINTER instead of
         // returning null.
         if (*(int*)b == 0) {
@@ -737,7 +737,7 @@ internal partial class Module {
         return (VCProjectEngineLibrary.IVCCollection*)pointer;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe dx* edg(dx* b, int @null) {
+    public static unsafe ProjectPtr* edg(ProjectPtr* b, int @null) {
         *(int*)b = 0;
         // Only a literal null (0) may be passed as the constructor or comparison argument.
         // Anything else raises E_POINTER.
@@ -747,17 +747,17 @@ internal partial class Module {
         return b;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe dx* edh(dx* b, _variant_t* varSrc) {
+    public static unsafe ProjectPtr* edh(ProjectPtr* b, _variant_t* varSrc) {
         int hr = efp(b, varSrc);
         // E_NOINTERFACE is tolerated and leaves the pointer null. Every other failure HRESULT is
         // raised.
         if (hr < 0 && hr != -2147467262) {
             _com_issue_error(hr);
         }
-        dx* result = b;
+        ProjectPtr* result = b;
         return result;
     }
-    public static unsafe EnvDTE.Project* edj(dx* b) {
+    public static unsafe EnvDTE.Project* edj(ProjectPtr* b) {
         if (*(int*)b == 0) {
             _com_issue_error(-2147467261);
         }
@@ -766,7 +766,7 @@ internal partial class Module {
     }
     [System.Runtime.CompilerServices.SpecialName]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    public static unsafe bool edk(dx* b, int @null) {
+    public static unsafe bool edk(ProjectPtr* b, int @null) {
         // Comparing against anything but null raises E_POINTER. The result is true only when no
         // interface is held.
         if (@null != 0) {
@@ -776,13 +776,13 @@ internal partial class Module {
     }
     [System.Runtime.CompilerServices.SpecialName]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    public static unsafe bool edl(dx* b, int @null) {
+    public static unsafe bool edl(ProjectPtr* b, int @null) {
         if (@null != 0) {
             _com_issue_error(-2147467261);
         }
         return *(int*)b != 0;
     }
-    public static unsafe EnvDTE._DTE* edn(dy* b) {
+    public static unsafe EnvDTE._DTE* edn(_DTEPtr* b) {
         if (*(int*)b == 0) {
             _com_issue_error(-2147467261);
         }
@@ -791,26 +791,26 @@ internal partial class Module {
     }
     [System.Runtime.CompilerServices.SpecialName]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    public static unsafe bool edo(dy* b, int @null) {
+    public static unsafe bool edo(_DTEPtr* b, int @null) {
         if (@null != 0) {
             _com_issue_error(-2147467261);
         }
         return *(int*)b != 0;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe dz* edp(dz* b) {
+    public static unsafe ProjectItemsPtr* edp(ProjectItemsPtr* b) {
         *(int*)b = 0;
         return b;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe dz* edp(dz* b, int @null) {
+    public static unsafe ProjectItemsPtr* edp(ProjectItemsPtr* b, int @null) {
         *(int*)b = 0;
         if (@null != 0) {
             _com_issue_error(-2147467261);
         }
         return b;
     }
-    public static unsafe EnvDTE.ProjectItems* edr(dz* b) {
+    public static unsafe EnvDTE.ProjectItems* edr(ProjectItemsPtr* b) {
         if (*(int*)b == 0) {
             _com_issue_error(-2147467261);
         }
@@ -1148,7 +1148,7 @@ internal partial class Module {
     /// Only VT_DISPATCH (9) and VT_UNKNOWN (13) hold an object; a null one gives E_NOINTERFACE,
     /// any other type DISP_E_TYPEMISMATCH. The pointer stays null on every failure.
     /// </summary>
-    public static unsafe int efp(dx* b, _variant_t* varSrc) {
+    public static unsafe int efp(ProjectPtr* b, _variant_t* varSrc) {
         *(int*)b = 0;
         short vt = *(short*)varSrc;
         if (vt != 9 && vt != 13) {

@@ -62,13 +62,13 @@ internal struct tagNMTREEVIEWA { }
 [StructLayout(LayoutKind.Sequential, Size = 48)]
 internal struct tagCREATESTRUCTA { }
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct dv { }
+internal struct IVCCollectionPtr { }
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct dx { }
+internal struct ProjectPtr { }
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct dy { }
+internal struct _DTEPtr { }
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct dz { }
+internal struct ProjectItemsPtr { }
 internal struct less_javapath { }
 internal struct GlobalFilter { }
 internal struct CJavaClassProxy { }

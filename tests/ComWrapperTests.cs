@@ -80,10 +80,10 @@ public unsafe class ComWrapperTests {
     public void SmartPointersRejectNonNullArgumentsAndEmptyDereference() {
         int* held = (int*)Module.@new(12u);
         held[0] = held[1] = held[2] = 7;
-        dv* collection = Module.edd((dv*)held);
-        dx* project = Module.edg((dx*)(held + 1), 0);
-        dz* items = Module.edp((dz*)(held + 2));
-        dy* dte = (dy*)Module.@new(4u);
+        IVCCollectionPtr* collection = Module.edd((IVCCollectionPtr*)held);
+        ProjectPtr* project = Module.edg((ProjectPtr*)(held + 1), 0);
+        ProjectItemsPtr* items = Module.edp((ProjectItemsPtr*)(held + 2));
+        _DTEPtr* dte = (_DTEPtr*)Module.@new(4u);
         Assert.Equal(0, *(int*)collection + *(int*)project + *(int*)items);
         Assert.Equal((true, false, false), (Module.edk(project, 0), Module.edl(project, 0), Module.edo(dte, 0)));
         foreach (Action call in new Action[] {
@@ -100,7 +100,7 @@ public unsafe class ComWrapperTests {
         int unknown = (int)Module.@new(4u);
         *(short*)variant = 9;
         *(int*)((nint)variant + 8) = unknown;
-        dx* project = (dx*)Module.@new(4u);
+        ProjectPtr* project = (ProjectPtr*)Module.@new(4u);
         Module.edh(project, variant);
         Assert.Equal(unknown, (int)Module.edj(project));
         *(int*)((nint)variant + 8) = 0;
