@@ -2,11 +2,11 @@ using System.Runtime.InteropServices;
 
 namespace ATL {
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct at { }
+    internal struct CSimpleStringT { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct m { }
+    internal struct CStringT { }
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct oq { }
+    internal struct CComSafeArray { }
     [StructLayout(LayoutKind.Sequential, Size = 16)]
     internal struct CComVariant { }
     [StructLayout(LayoutKind.Sequential, Size = 136)]

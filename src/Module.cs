@@ -675,30 +675,30 @@ internal partial class Module {
     /// <summary>
     /// A null source is treated as an empty string of length 0 instead of being passed to strlen.
     /// </summary>
-    public static unsafe ATL.m* ecr(ATL.m* b, sbyte* pszSrc) {
+    public static unsafe ATL.CStringT* ecr(ATL.CStringT* b, sbyte* pszSrc) {
         int length;
         if (pszSrc == null) {
             length = 0;
         } else {
             length = (int)strlen(pszSrc);
         }
-        dzo((ATL.at*)b, pszSrc, length);
-        ATL.m* result = b;
+        dzo((ATL.CSimpleStringT*)b, pszSrc, length);
+        ATL.CStringT* result = b;
         return result;
     }
     [System.Runtime.CompilerServices.SpecialName]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    public static unsafe bool ect(ATL.m* str1, ATL.m* str2) {
+    public static unsafe bool ect(ATL.CStringT* str1, ATL.CStringT* str2) {
         // _mbscmp compares by multibyte character, so the result follows the current code page.
         return _mbscmp(*(int*)str1, *(int*)str2) == 0;
     }
     [System.Runtime.CompilerServices.SpecialName]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    public static unsafe bool ecu(ATL.m* str1, ATL.m* str2) {
+    public static unsafe bool ecu(ATL.CStringT* str1, ATL.CStringT* str2) {
         return _mbscmp(*(int*)str1, *(int*)str2) != 0;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe ATL.oq* ecw(ATL.oq* b, tagSAFEARRAY* psaSrc) {
+    public static unsafe ATL.CComSafeArray* ecw(ATL.CComSafeArray* b, tagSAFEARRAY* psaSrc) {
         *(int*)b = 0;
         int hr = efg(b, psaSrc);
         if (hr < 0) {
@@ -706,10 +706,10 @@ internal partial class Module {
         }
         return b;
     }
-    public static unsafe void ecx(ATL.oq* b) {
+    public static unsafe void ecx(ATL.CComSafeArray* b) {
         int hr = efh(b);
     }
-    public static unsafe ATL.CComVariant* ecy(ATL.oq* b, int nIndex) {
+    public static unsafe ATL.CComVariant* ecy(ATL.CComSafeArray* b, int nIndex) {
         ATL.CComVariant* result = eff(b, nIndex);
         return result;
     }
@@ -925,7 +925,7 @@ internal partial class Module {
         return (std.ff*)((nint)node + 12);
     }
     public static unsafe void eay(std.el._Node* b) {
-        dhg((ATL.at*)((nint)b + 12));
+        dhg((ATL.CSimpleStringT*)((nint)b + 12));
     }
     public static unsafe sbyte* ghd(int node) {
         return (sbyte*)((nint)node + 17);
@@ -952,16 +952,16 @@ internal partial class Module {
         duu(b);
     }
     public static unsafe void duu(std.io._Node* b) {
-        dhg((ATL.at*)((nint)b + 12));
+        dhg((ATL.CSimpleStringT*)((nint)b + 12));
     }
     public static unsafe void dyu(std.ka._Node* b) {
-        dhg((ATL.at*)((nint)b + 12));
+        dhg((ATL.CSimpleStringT*)((nint)b + 12));
     }
     public static unsafe void eor(std.aa._Node* b) {
-        dhg((ATL.at*)((nint)b + 12));
+        dhg((ATL.CSimpleStringT*)((nint)b + 12));
     }
     public static unsafe void eot(std.eg._Node* b) {
-        dhg((ATL.at*)((nint)b + 12));
+        dhg((ATL.CSimpleStringT*)((nint)b + 12));
     }
     public static unsafe void fke(std.eo._Node* b) {
         dwr(b);
@@ -970,7 +970,7 @@ internal partial class Module {
         dyu(b);
     }
     public static unsafe void ffp(JavaPath* b) {
-        dhg((ATL.at*)b);
+        dhg((ATL.CSimpleStringT*)b);
     }
     /// <summary>
     /// The name (a wide string, 8 inline chars) and the return type (16 inline chars) free only
@@ -1091,7 +1091,7 @@ internal partial class Module {
     /// The chars follow a 16-byte header: string manager, nDataLength, nAllocLength and nRefs.
     /// The old data is released only after the copy, so the source may be the string itself.
     /// </summary>
-    public static unsafe void dzo(ATL.at* b, sbyte* pszSrc, int nLength) {
+    public static unsafe void dzo(ATL.CSimpleStringT* b, sbyte* pszSrc, int nLength) {
         int block = (int)@new((uint)(16 + nLength + 1));
         *(int*)((nint)block + 4) = nLength;
         *(int*)((nint)block + 8) = nLength;
@@ -1100,7 +1100,7 @@ internal partial class Module {
         dhg(b);
         *(int*)b = block + 16;
     }
-    public static unsafe void dhg(ATL.at* b) {
+    public static unsafe void dhg(ATL.CSimpleStringT* b) {
         int data = *(int*)b;
         if (data != 0) {
             *(int*)((nint)data - 4) = *(int*)((nint)data - 4) - 1;
@@ -1160,14 +1160,14 @@ internal partial class Module {
         }
         return QueryInterface(unknown, (int*)b);
     }
-    public static unsafe int efg(ATL.oq* b, tagSAFEARRAY* psaSrc) {
+    public static unsafe int efg(ATL.CComSafeArray* b, tagSAFEARRAY* psaSrc) {
         if (psaSrc == null) {
             return -2147024809;
         }
         efh(b);
         return SafeArrayCopy(psaSrc, (int*)b);
     }
-    public static unsafe int efh(ATL.oq* b) {
+    public static unsafe int efh(ATL.CComSafeArray* b) {
         int hr = 0;
         if (*(int*)b != 0) {
             hr = SafeArrayDestroy((tagSAFEARRAY*)*(int*)b);
@@ -1175,7 +1175,7 @@ internal partial class Module {
         }
         return hr;
     }
-    public static unsafe ATL.CComVariant* eff(ATL.oq* b, int nIndex) {
+    public static unsafe ATL.CComVariant* eff(ATL.CComSafeArray* b, int nIndex) {
         int psa = *(int*)b;
         int element = *(int*)((nint)psa + 12) + (nIndex - *(int*)((nint)psa + 20)) * 16;
         return (ATL.CComVariant*)element;

@@ -32,7 +32,7 @@ internal partial class Module {
 
     public static unsafe partial void DDX_Check(CDataExchange* pDX, int nIDC, int* value);
 
-    public static unsafe partial void DDX_Text(CDataExchange* pDX, int nIDC, ATL.m* value);
+    public static unsafe partial void DDX_Text(CDataExchange* pDX, int nIDC, ATL.CStringT* value);
 
     /// <summary>
     /// Converts a UTF-16 string into a multibyte buffer whose pointer is kept in the first field of
@@ -158,11 +158,11 @@ internal partial class Module {
     public static unsafe void DestroyNode(std.z._Node* node) {
         // The stored value begins 12 bytes into the node, after the node's link fields.
         std.z._Node* value = (std.z._Node*)(((nint)node) + 12);
-        dhg((ATL.at*)value);
+        dhg((ATL.CSimpleStringT*)value);
     }
 
     public static unsafe void Destroy(std.ah* value) {
-        dhg((ATL.at*)value);
+        dhg((ATL.CSimpleStringT*)value);
     }
 
     /// <summary>
@@ -264,8 +264,8 @@ internal partial class Module {
         DDX_Control(pDX, 1044, (CWnd*)(((nint)dialog) + 752));
         DDX_Control(pDX, 1004, (CWnd*)(((nint)dialog) + 832));
         DDX_Control(pDX, 1011, (CWnd*)(((nint)dialog) + 912));
-        DDX_Text(pDX, 1038, (ATL.m*)(((nint)dialog) + 992));
-        DDX_Text(pDX, 1039, (ATL.m*)(((nint)dialog) + 996));
+        DDX_Text(pDX, 1038, (ATL.CStringT*)(((nint)dialog) + 992));
+        DDX_Text(pDX, 1039, (ATL.CStringT*)(((nint)dialog) + 996));
         DDX_Check(pDX, 1068, (int*)(((nint)dialog) + 1000));
         DDX_Check(pDX, 1069, (int*)(((nint)dialog) + 1004));
     }

@@ -54,7 +54,7 @@ internal partial class Module {
         }
     }
 
-    public static unsafe partial void DDX_Text(CDataExchange* pDX, int nIDC, ATL.m* value) {
+    public static unsafe partial void DDX_Text(CDataExchange* pDX, int nIDC, ATL.CStringT* value) {
         Window control = windows[DialogItem(pDX, nIDC)];
         int data = *(int*)value;
         if (*(int*)pDX == 0) {
@@ -62,7 +62,7 @@ internal partial class Module {
         } else {
             byte[] chars = Encoding.Latin1.GetBytes(control.Text);
             fixed (byte* text = chars) {
-                dzo((ATL.at*)value, (sbyte*)text, chars.Length);
+                dzo((ATL.CSimpleStringT*)value, (sbyte*)text, chars.Length);
             }
         }
     }

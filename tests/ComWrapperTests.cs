@@ -122,7 +122,7 @@ public unsafe class ComWrapperTests {
         source[3] = elements;
         source[4] = 3;
         source[5] = 1;
-        ATL.oq* array = (ATL.oq*)Module.@new(4u);
+        ATL.CComSafeArray* array = (ATL.CComSafeArray*)Module.@new(4u);
         Module.ecw(array, (tagSAFEARRAY*)source);
         int copy = *(int*)array;
         int element = (int)Module.ecy(array, 2);

@@ -17,7 +17,7 @@ public unsafe class ContainerTests {
             for (int i = 0; i < count; i++) {
                 nodes[i] = (int)Module.@new((uint)size);
                 if (strings) {
-                    Module.ecr((ATL.m*)(nodes[i] + 12), (sbyte*)text);
+                    Module.ecr((ATL.CStringT*)(nodes[i] + 12), (sbyte*)text);
                 }
             }
         }

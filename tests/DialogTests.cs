@@ -58,8 +58,8 @@ public unsafe class DialogTests {
         CDataExchange* dx = Exchange(1024u, new[] { 1069, 1068, 1037, 1043, 1041, 1040, 1038, 1039, 1044, 1004, 1011 }, out int[] c);
         nint d = *(int*)((nint)dx + 4);
         fixed (byte* m = "m_\0"u8, g = "get\0"u8) {
-            Module.ecr((ATL.m*)(d + 992), (sbyte*)m);
-            Module.ecr((ATL.m*)(d + 996), (sbyte*)g);
+            Module.ecr((ATL.CStringT*)(d + 992), (sbyte*)m);
+            Module.ecr((ATL.CStringT*)(d + 996), (sbyte*)g);
         }
         *(int*)(d + 1000) = 1;
         Module.SubstitutesDlgDoDataExchange((CSubstitutesDlg*)d, dx);

@@ -3,15 +3,15 @@ using OOJNI_NET_AddIn;
 using Xunit;
 
 public unsafe class StringTests {
-    static ATL.m* CString(string text) {
+    static ATL.CStringT* CString(string text) {
         fixed (byte* bytes = text == null ? null : System.Text.Encoding.Latin1.GetBytes(text + "\0")) {
-            return Module.ecr((ATL.m*)Module.@new(4u), (sbyte*)bytes);
+            return Module.ecr((ATL.CStringT*)Module.@new(4u), (sbyte*)bytes);
         }
     }
 
     [Fact]
     public void CStringHoldsItsCharsAndComparesThem() {
-        ATL.m* abc = CString("abc");
+        ATL.CStringT* abc = CString("abc");
         int chars = *(int*)abc;
         Assert.Equal("abc", new string((sbyte*)chars));
         Assert.Equal(3, *(int*)(chars - 12));
