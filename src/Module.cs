@@ -611,18 +611,18 @@ internal partial class Module {
         std.k.const_iterator* result = b;
         return result;
     }
-    public static unsafe std.j* ebo(std.k.const_iterator* b) {
+    public static unsafe std.@string* ebo(std.k.const_iterator* b) {
         int element = *(int*)b;
-        return (std.j*)element;
+        return (std.@string*)element;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe std.k.const_iterator* ebp(std.k.const_iterator* b, std.j* _Ptr) {
+    public static unsafe std.k.const_iterator* ebp(std.k.const_iterator* b, std.@string* _Ptr) {
         *(int*)b = (int)_Ptr;
         return b;
     }
-    public static unsafe std.j* ebr(std.k.iterator* b) {
+    public static unsafe std.@string* ebr(std.k.iterator* b) {
         int element = *(int*)b;
-        return (std.j*)element;
+        return (std.@string*)element;
     }
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe _bstr_t* doj(_bstr_t* b, ushort* s) {
@@ -1109,14 +1109,14 @@ internal partial class Module {
             }
         }
     }
-    public static unsafe sbyte* hkw(std.j* b, uint _Off) {
+    public static unsafe sbyte* hkw(std.@string* b, uint _Off) {
         nint chars = *(uint*)((nint)b + 24) >= 16u ? *(int*)((nint)b + 4) : (nint)b + 4;
         return (sbyte*)(chars + _Off);
     }
     /// <summary>
     /// A text longer than the capacity (15 inline chars) moves to a new heap buffer.
     /// </summary>
-    public static unsafe std.j* eqw(std.j* b, sbyte* _Ptr) {
+    public static unsafe std.@string* eqw(std.@string* b, sbyte* _Ptr) {
         uint length = strlen(_Ptr);
         uint capacity = *(uint*)((nint)b + 24);
         if (length > (capacity < 16u ? 15u : capacity)) {
@@ -1130,7 +1130,7 @@ internal partial class Module {
         *(uint*)((nint)b + 20) = length;
         return b;
     }
-    public static unsafe ushort* gpf(std.ku* b) {
+    public static unsafe ushort* gpf(std.wstring* b) {
         return *(uint*)((nint)b + 24) >= 8u ? (ushort*)*(int*)((nint)b + 4) : (ushort*)((nint)b + 4);
     }
     /// <summary>

@@ -145,9 +145,9 @@ namespace std {
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     internal struct ff { }
     [StructLayout(LayoutKind.Sequential, Size = 28)]
-    internal struct j { }
+    internal struct @string { }
     [StructLayout(LayoutKind.Sequential, Size = 28)]
-    internal struct ku { }
+    internal struct wstring { }
     internal struct ac { }
     internal struct bd { }
     internal struct ik { }

@@ -190,7 +190,7 @@ public unsafe class ContainerTests {
         uint* words = (uint*)Module.@new(12);
         std.af.const_iterator word, wordsEnd;
         std.ag.const_iterator one, bytesEnd;
-        Module.ebp((KC*)&it, (std.j*)strings);
+        Module.ebp((KC*)&it, (std.@string*)strings);
         Module.ConstructIterator(&word, words);
         Module.ConstructIterator(&wordsEnd, words + 3);
         Module.ConstructIterator(&one, (byte*)words);

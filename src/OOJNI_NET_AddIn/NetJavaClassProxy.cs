@@ -34,7 +34,7 @@ namespace OOJNI_NET_AddIn {
         /// Encodes str as UTF-8 into a temporary null-terminated native buffer. It passes that
         /// buffer to result, then releases the temporary.
         /// </summary>
-        private static unsafe void StringToChars(string str, std.j* result) {
+        private static unsafe void StringToChars(string str, std.@string* result) {
             sbyte* nativeChar_sub;
             System.Text.UTF8Encoding utf8encoding = null;
             byte[] utf8Bytes;
@@ -64,7 +64,7 @@ namespace OOJNI_NET_AddIn {
         /// <summary>
         /// Reads the native wide string as null-terminated UTF-16.
         /// </summary>
-        private static unsafe string WCharsToString(std.ku* str) {
+        private static unsafe string WCharsToString(std.wstring* str) {
             IntPtr result;
 
             result = new IntPtr((void*)Module.gpf(str));
@@ -116,7 +116,7 @@ namespace OOJNI_NET_AddIn {
         /// value.
         /// </summary>
         unsafe private System.CodeDom.CodeMethodInvokeExpression InvokeSetField(CFieldInfo * fi, System.CodeDom.CodeExpression value) {
-            return new System.CodeDom.CodeMethodInvokeExpression(new System.CodeDom.CodeMethodReferenceExpression(new System.CodeDom.CodeTypeReferenceExpression("ObjectOrientedJNI.JNIEnvHelper"), "SetField"), new System.CodeDom.CodePrimitiveExpression(WCharsToString((std.ku*)fi)), value ?? new System.CodeDom.CodePropertySetValueReferenceExpression());
+            return new System.CodeDom.CodeMethodInvokeExpression(new System.CodeDom.CodeMethodReferenceExpression(new System.CodeDom.CodeTypeReferenceExpression("ObjectOrientedJNI.JNIEnvHelper"), "SetField"), new System.CodeDom.CodePrimitiveExpression(WCharsToString((std.wstring*)fi)), value ?? new System.CodeDom.CodePropertySetValueReferenceExpression());
         }
 
         private void GenStandardCode() {
@@ -190,8 +190,8 @@ namespace OOJNI_NET_AddIn {
         /// </summary>
         unsafe private System.CodeDom.CodeMemberMethod GenMethod(CMethodInfo * mi, System.CodeDom.MemberAttributes attributes) {
             System.CodeDom.CodeMemberMethod cmmReturn = new System.CodeDom.CodeMemberMethod();
-            cmmReturn.Name = WCharsToString((std.ku*)mi);
-            cmmReturn.ReturnType = jniType((std.j*)((nint)mi + 28));
+            cmmReturn.Name = WCharsToString((std.wstring*)mi);
+            cmmReturn.ReturnType = jniType((std.@string*)((nint)mi + 28));
             cmmReturn.Attributes = attributes;
             cmmReturn.Statements.Add(GenCheckError(projectKind));
             return cmmReturn;
@@ -208,7 +208,7 @@ namespace OOJNI_NET_AddIn {
         /// Maps the first character of a JNI type signature to a .NET type. Java char is 16-bit,
         /// which matches Char.
         /// </summary>
-        unsafe private System.CodeDom.CodeTypeReference jniType(std.j * type) {
+        unsafe private System.CodeDom.CodeTypeReference jniType(std.@string * type) {
             System.CodeDom.CodeTypeReference ctfReturn;
 
             ctfReturn = null;
