@@ -81,7 +81,7 @@ internal partial class Module {
         return *(int*)b == *(int*)_Right;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe std.ik* dug(std.ik* b, std.ik* __unnamed000) {
+    public static unsafe std.ik* dug(std.ik* b, std.ik* other) {
         return b;
     }
     /// <summary>
@@ -131,20 +131,20 @@ internal partial class Module {
         return b;
     }
     /// <summary>
-    /// Bit 0 of h chooses whether the storage is also freed after destruction. With it clear, only
+    /// Bit 0 of flags chooses whether the storage is also freed after destruction. With it clear, only
     /// the payload is destroyed, as for nodes placed in memory owned elsewhere.
     /// </summary>
-    public static unsafe void* dur(std.im._Node* b, uint h) {
+    public static unsafe void* dur(std.im._Node* b, uint flags) {
         dut(b);
-        if ((h & 1u) != 0u) {
+        if ((flags & 1u) != 0u) {
             delete((void*)b);
         }
         std.im._Node* result = b;
         return (void*)result;
     }
-    public static unsafe void* dus(std.io._Node* b, uint h) {
+    public static unsafe void* dus(std.io._Node* b, uint flags) {
         duu(b);
-        if ((h & 1u) != 0u) {
+        if ((flags & 1u) != 0u) {
             delete((void*)b);
         }
         std.io._Node* result = b;
@@ -192,7 +192,7 @@ internal partial class Module {
         return result;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe std.jq* dwk(std.jq* b, std.jq* __unnamed000) {
+    public static unsafe std.jq* dwk(std.jq* b, std.jq* other) {
         return b;
     }
     [System.Runtime.CompilerServices.SpecialName]
@@ -204,9 +204,9 @@ internal partial class Module {
     public static unsafe std.ju* dwp(std.ju* b, less_javapath _Parg) {
         return b;
     }
-    public static unsafe void* dwq(std.eo._Node* b, uint h) {
+    public static unsafe void* dwq(std.eo._Node* b, uint flags) {
         dwr(b);
-        if ((h & 1u) != 0u) {
+        if ((flags & 1u) != 0u) {
             delete((void*)b);
         }
         std.eo._Node* result = b;
@@ -344,7 +344,7 @@ internal partial class Module {
         dxy(b);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe std.jy* dyf(std.jy* b, std.jy* __unnamed000) {
+    public static unsafe std.jy* dyf(std.jy* b, std.jy* other) {
         return b;
     }
     public static unsafe void dyn(std.jw* b, std.ka._Node* _Rootnode) {
@@ -361,9 +361,9 @@ internal partial class Module {
     public static unsafe std.kh* dys(std.kh* b, std.bd _Parg) {
         return b;
     }
-    public static unsafe void* dyt(std.ka._Node* b, uint h) {
+    public static unsafe void* dyt(std.ka._Node* b, uint flags) {
         dyu(b);
-        if ((h & 1u) != 0u) {
+        if ((flags & 1u) != 0u) {
             delete((void*)b);
         }
         std.ka._Node* result = b;
@@ -395,14 +395,14 @@ internal partial class Module {
         DDX_Control(pDX, 1016, (CWnd*)((nint)b + 272));
         DDX_CBIndex(pDX, 1066, (int*)((nint)b + 352));
     }
-    public static unsafe void dzw(CLocalFiltersDlg* b, CMemberView* __unnamed000, _TREEITEM* __unnamed001) {
-        if (__unnamed000 == null) {
+    public static unsafe void dzw(CLocalFiltersDlg* b, CMemberView* pView, _TREEITEM* hItem) {
+        if (pView == null) {
         } else {
-            _TREEITEM* item = __unnamed001;
+            _TREEITEM* item = hItem;
             int parent;
             // A null item has no parent, so the loop starts with nothing to do.
-            if (__unnamed001 != null) {
-                parent = SendMessageA(*(int*)((nint)__unnamed000 + 28), 4362u, 3u, (int)item);
+            if (hItem != null) {
+                parent = SendMessageA(*(int*)((nint)pView + 28), 4362u, 3u, (int)item);
             } else {
                 parent = 0;
             }
@@ -410,11 +410,11 @@ internal partial class Module {
             // This walks up through the parents of the given item using TVM_GETNEXTITEM, code 3
             // for parent and 0 for root. It stops at the root or at null, so the root itself is
             // never passed to fsy.
-            while (item != null && !((nint)item == SendMessageA(*(int*)((nint)__unnamed000 + 28), 4362u, 0u, 0))) {
-                if (!(SendMessageA(*(int*)((nint)__unnamed000 + 28), 4362u, 0u, 0) == (nint)item)) {
-                    fsy((CTreeCtrl*)__unnamed000, item, 0);
+            while (item != null && !((nint)item == SendMessageA(*(int*)((nint)pView + 28), 4362u, 0u, 0))) {
+                if (!(SendMessageA(*(int*)((nint)pView + 28), 4362u, 0u, 0) == (nint)item)) {
+                    fsy((CTreeCtrl*)pView, item, 0);
                 }
-                item = (_TREEITEM*)SendMessageA(*(int*)((nint)__unnamed000 + 28), 4362u, 3u, (int)item);
+                item = (_TREEITEM*)SendMessageA(*(int*)((nint)pView + 28), 4362u, 3u, (int)item);
             }
         }
     }
@@ -528,9 +528,9 @@ internal partial class Module {
             *(int*)b = (int)parent;
         }
     }
-    public static unsafe void* eax(std.el._Node* b, uint h) {
+    public static unsafe void* eax(std.el._Node* b, uint flags) {
         eay(b);
-        if ((h & 1u) != 0u) {
+        if ((flags & 1u) != 0u) {
             delete((void*)b);
         }
         std.el._Node* result = b;
@@ -713,10 +713,9 @@ internal partial class Module {
         ATL.CComVariant* result = eff(b, nIndex);
         return result;
     }
-    public static unsafe std.du.iterator* edb(std.du* b, std.du.iterator* h) {
+    public static unsafe std.du.iterator* edb(std.du* b, std.du.iterator* result) {
         // The list's head node (offset 4) doubles as the end position.
-        fip(h, *(int*)((nint)b + 4));
-        std.du.iterator* result = h;
+        fip(result, *(int*)((nint)b + 4));
         return result;
     }
     public static unsafe void edc(std.q* b) {
@@ -820,18 +819,16 @@ internal partial class Module {
     public static unsafe void edu(std.e* b) {
         efs(b);
     }
-    public static unsafe std.e.iterator* edw(std.e* b, std.e.iterator* h) {
-        ewx(h, *(int*)((nint)b + 4));
-        std.e.iterator* result = h;
+    public static unsafe std.e.iterator* edw(std.e* b, std.e.iterator* result) {
+        ewx(result, *(int*)((nint)b + 4));
         return result;
     }
     public static unsafe void edz(std.ea* b) {
         efu(b);
     }
-    public static unsafe std.ea.iterator* eeb(std.ea* b, std.ea.iterator* h) {
+    public static unsafe std.ea.iterator* eeb(std.ea* b, std.ea.iterator* result) {
         int head = *(int*)((nint)b + 4);
-        *(int*)h = head;
-        std.ea.iterator* result = h;
+        *(int*)result = head;
         return result;
     }
     public static unsafe uint eec(std.ea* b) {
@@ -842,9 +839,8 @@ internal partial class Module {
     public static unsafe void eef(std.eb* b) {
         ega(b);
     }
-    public static unsafe std.eb.iterator* eeh(std.eb* b, std.eb.iterator* h) {
-        exf(h, *(int*)((nint)b + 4));
-        std.eb.iterator* result = h;
+    public static unsafe std.eb.iterator* eeh(std.eb* b, std.eb.iterator* result) {
+        exf(result, *(int*)((nint)b + 4));
         return result;
     }
     public static unsafe uint eei(std.eb* b) {
